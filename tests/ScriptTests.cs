@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -140,14 +139,14 @@ public class ScriptTests {
 	[Fact]
 	public void RematchMenuSwitchesItsBottomLineBetweenItsEntries () {
 		var bottom = Make<SpriteRenderer> ("BottomLine");
-		Make<SpriteRenderer> ("TopLine");
-		var menu = Make<RematchMenu> ("Menu");
+		var top = Make<SpriteRenderer> ("TopLine");
+		Make<RematchMenu> ("Menu");
 		Play (1, .1f, KeyCode.S);
 		Play (1, .1f);
 		Assert.Equal ("2 Rematch Entry 2", bottom.sprite.name);
 		Play (1, .1f, KeyCode.W);
 		Play (1, .1f);
 		Assert.Equal ("1 Rematch Entry 1", bottom.sprite.name);
-		Assert.Equal (new[] { "0 Rematch Title" }, menu.SpriteList.Take (1).Select (s => s.name));
+		Assert.Equal ("0 Rematch Title", top.sprite.name);
 	}//eo RematchMenuSwitchesItsBottomLineBetweenItsEntries
 }//eoc
