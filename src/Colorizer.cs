@@ -8,7 +8,7 @@ public class Colorizer : MonoBehaviour {
 	void Start () {
 		// Reading .material gives this renderer its own material copy, so other objects keep their
 		// colour.
-		BGMat = this.gameObject.GetComponent<MeshRenderer> ().material as Material;
+		BGMat = this.gameObject.GetComponent<MeshRenderer> ().material;
 		StartCoroutine ("TripOut");
 	}
 
@@ -23,8 +23,7 @@ public class Colorizer : MonoBehaviour {
 	/// </summary>
 	IEnumerator TripOut(){
 		while (true){
-		Color col = new Color (Random.value,Random.value,Random.value);
-		BGMat.color = col;
+		BGMat.color = new Color (Random.value,Random.value,Random.value);
 		yield return new WaitForSeconds (1);
 		}
 	}//eo TripOut
